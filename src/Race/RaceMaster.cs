@@ -171,10 +171,13 @@ namespace Assets.Source.Game.Race
         private void receiveHitAccident()
         {
             // Stopped before the coroutine starts, so no score builds up during the two-second
-            // delay.
+            // delay. A later hit finds tracking off and starts no second game over or ad.
+            if (!_areTrackersOn)
+            {
+                return;
+            }
             _areTrackersOn = false;
             StartCoroutine(gameOver());
-            Admanager.Instance.showInter();
         }
 
         private void receivePlayerReference(object val)
